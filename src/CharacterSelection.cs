@@ -121,9 +121,7 @@ public class CharacterSelection : MonoBehaviour
 
             if (PlayerPrefs.GetInt(index.ToString(), 0) == 0)
             {
-                // Strict less-than means a price exactly equal to the coin balance cannot be
-                // bought. Example: price 50 with 50 coins fails, 51 coins leaves 1.
-                if (Prices[index] < PlayerPrefs.GetInt("Money"))
+                if (Prices[index] <= PlayerPrefs.GetInt("Money"))
                 {
                     // Ownership, payment and selection are written together; with too few coins
                     // nothing changes and no message is shown.
@@ -148,7 +146,7 @@ public class CharacterSelection : MonoBehaviour
         {
             if (PlayerPrefs.GetInt(index.ToString(), 0) == 0)
             {
-                if (Prices[index] < PlayerPrefs.GetInt("Money"))
+                if (Prices[index] <= PlayerPrefs.GetInt("Money"))
                 {
                     PlayerPrefs.SetInt(index.ToString(), 1);
                     PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - Prices[index]);
@@ -169,7 +167,7 @@ public class CharacterSelection : MonoBehaviour
         {
             if (PlayerPrefs.GetInt(index.ToString(), 0) == 0)
             {
-                if (Prices[index] < PlayerPrefs.GetInt("Money"))
+                if (Prices[index] <= PlayerPrefs.GetInt("Money"))
                 {
                     PlayerPrefs.SetInt(index.ToString(), 1);
                     PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - Prices[index]);
@@ -190,7 +188,7 @@ public class CharacterSelection : MonoBehaviour
         {
             if (PlayerPrefs.GetInt(index.ToString(), 0) == 0)
             {
-                if (Prices[index] < PlayerPrefs.GetInt("Money"))
+                if (Prices[index] <= PlayerPrefs.GetInt("Money"))
                 {
                     PlayerPrefs.SetInt(index.ToString(), 1);
                     PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - Prices[index]);
@@ -211,7 +209,7 @@ public class CharacterSelection : MonoBehaviour
         {
             if (PlayerPrefs.GetInt(index.ToString(), 0) == 0)
             {
-                if (Prices[index] < PlayerPrefs.GetInt("Money"))
+                if (Prices[index] <= PlayerPrefs.GetInt("Money"))
                 {
                     PlayerPrefs.SetInt(index.ToString(), 1);
                     PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - Prices[index]);
@@ -232,7 +230,7 @@ public class CharacterSelection : MonoBehaviour
         {
             if (PlayerPrefs.GetInt(index.ToString(), 0) == 0)
             {
-                if (Prices[index] < PlayerPrefs.GetInt("Money"))
+                if (Prices[index] <= PlayerPrefs.GetInt("Money"))
                 {
                     PlayerPrefs.SetInt(index.ToString(), 1);
                     PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - Prices[index]);
@@ -253,7 +251,7 @@ public class CharacterSelection : MonoBehaviour
         {
             if (PlayerPrefs.GetInt(index.ToString(), 0) == 0)
             {
-                if (Prices[index] < PlayerPrefs.GetInt("Money"))
+                if (Prices[index] <= PlayerPrefs.GetInt("Money"))
                 {
                     PlayerPrefs.SetInt(index.ToString(), 1);
                     PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - Prices[index]);
@@ -274,7 +272,7 @@ public class CharacterSelection : MonoBehaviour
         {
             if (PlayerPrefs.GetInt(index.ToString(), 0) == 0)
             {
-                if (Prices[index] < PlayerPrefs.GetInt("Money"))
+                if (Prices[index] <= PlayerPrefs.GetInt("Money"))
                 {
                     PlayerPrefs.SetInt(index.ToString(), 1);
                     PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - Prices[index]);
@@ -295,7 +293,7 @@ public class CharacterSelection : MonoBehaviour
         {
             if (PlayerPrefs.GetInt(index.ToString(), 0) == 0)
             {
-                if (Prices[index] < PlayerPrefs.GetInt("Money"))
+                if (Prices[index] <= PlayerPrefs.GetInt("Money"))
                 {
                     PlayerPrefs.SetInt(index.ToString(), 1);
                     PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - Prices[index]);
