@@ -129,15 +129,11 @@ namespace UnityEngine
             return copy;
         }
 
+        // The scripts destroy whole objects only.
         internal static void Kill(Object obj)
         {
             if (!obj) return;
             obj.destroyed = true;
-            if (obj is Component component)
-            {
-                component.gameObject.components.Remove(component);
-                return;
-            }
             GameObject go = (GameObject)obj;
             foreach (Transform child in go.transform.children.ToList()) Kill(child.gameObject);
             go.transform.parent?.children.Remove(go.transform);
