@@ -86,7 +86,7 @@ public static class Program
         if (GameObject.Find("MainMenu")) parts.Add("best " + Label("BestScoreText"));
         if (GameObject.Find("ConsentPopup")) parts.Add("consent popup: yes / no");
         if (GameObject.Find("ShopPanel"))
-            parts.Add($"shop: coins {Label("ShopCoinText")}, {character} {GameObject.Find(character).transform.GetChild(0).GetComponent<Text>().text}, button {Label("ButtonText")}");
+            parts.Add($"shop: coins {Label("ShopCoinText")}, {character} {Label("PriceText")}, button {Label("ButtonText")}");
         if (GameObject.Find("Ball") is GameObject ball)
             parts.Add($"{character} | coins {Label("CoinText")} | score {Label("ScoreText")} | velocity {ball.GetComponent<Rigidbody2D>().velocity}"
                 + $" | height {ball.transform.position.y:0.0} | camera {GameObject.Find("Main Camera").transform.position.y:0.0}"
