@@ -16,7 +16,7 @@ public class CharacterSelection : MonoBehaviour
 
    void OnEnable()
    {
-        ButtonText.text = "Selected";
+        ButtonText.text = index == PlayerPrefs.GetInt("SelectedCharacter") ? "Selected" : PlayerPrefs.GetInt(index.ToString()) == 1 ? "Select" : "Buy";
    }
     void Start()
     {
