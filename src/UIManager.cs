@@ -12,7 +12,7 @@ public class UIManager : MonoBehaviour
 	/// <summary>
 	/// Static, so the count survives the scene reloads done by RestartGame.
 	/// </summary>
-	private static int i = 0;
+	private static int gameoverCount = 0;
 
 	public GameObject GameoverPanel;
 
@@ -43,11 +43,11 @@ public class UIManager : MonoBehaviour
        
 		// Every fifth game over shows a rewarded ad and the others an interstitial. Example: game
 		// overs 1 to 4 get interstitials, the 5th gets rewarded, and the count goes back to 0.
-		i++;
-		if (i == 5)
+		gameoverCount++;
+		if (gameoverCount == 5)
 		{
 			AdManager.Instance.ShowRewardVideoAd();
-			i = 0;
+			gameoverCount = 0;
 		}
 		else
         {
