@@ -153,8 +153,8 @@ public class PlayerMovement : MonoBehaviour
 
             Destroy(collision.gameObject);
             //by using tag point take all the points in the scene
-            GameObject[] Coins = GameObject.FindGameObjectsWithTag("Point");
-            foreach (GameObject Coin in Coins)
+            GameObject[] Points = GameObject.FindGameObjectsWithTag("Point");
+            foreach (GameObject Point in Points)
             {
             }
 
