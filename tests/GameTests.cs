@@ -43,7 +43,7 @@ public class GameTests
     static GameObject[] Tagged(string tag) => GameObject.FindGameObjectsWithTag(tag);
 
     [Fact]
-    public void J1_SplashFillsTheBarAndShowsTheMenuAfterMinLoadingSeconds()
+    public void SplashFillsTheBarAndShowsTheMenuAfterMinLoadingSeconds()
     {
         Do("wait 0.2");
         Assert.InRange(Get<Image>("LoadingBar").fillAmount, 0.1f, 0.85f);
@@ -54,7 +54,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J2_MainMenuButtons()
+    public void MainMenuButtons()
     {
         Do("wait 3", "yes");
         Assert.Equal("0", Label("BestScoreText"));
@@ -71,7 +71,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J3_ShopBuysACharacterThatTheCoinsCover()
+    public void ShopBuysACharacterThatTheCoinsCover()
     {
         Do("wait 3", "yes");
         PlayerPrefs.SetInt("Money", 60);
@@ -114,7 +114,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J4_BallShowsTheSelectedCharacterRunsJumpsAndTurns()
+    public void BallShowsTheSelectedCharacterRunsJumpsAndTurns()
     {
         Do("wait 3", "yes");
         PlayerPrefs.SetInt("SelectedCharacter", 2);
@@ -147,7 +147,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J5_CoinsAndPointsAreCountedAndSaved()
+    public void CoinsAndPointsAreCountedAndSaved()
     {
         ToGame();
         int coins = Tagged("Coin").Length, points = Tagged("Point").Length;
@@ -170,7 +170,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J6_GameOverThenRestartAndHome()
+    public void GameOverThenRestartAndHome()
     {
         ToGame();
         Do("point");
@@ -202,7 +202,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J7_TheLevelStacksFollowsCleansUpFadesAndEchoes()
+    public void TheLevelStacksFollowsCleansUpFadesAndEchoes()
     {
         ToGame();
         GameObject[] platforms = Tagged("Ground").OrderBy(p => p.transform.position.y).ToArray();
@@ -255,7 +255,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J8_ConsentStartsTheAdsAndTheManagersSurviveSceneLoads()
+    public void ConsentStartsTheAdsAndTheManagersSurviveSceneLoads()
     {
         Do("wait 3");
         Assert.True(Shown("ConsentPopup"));
@@ -283,7 +283,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J9_LeaderboardSignsInOnceAndKeepsTheReportedBest()
+    public void LeaderboardSignsInOnceAndKeepsTheReportedBest()
     {
         Do("wait 3");
         Assert.Contains("Login Successfully", Written());
